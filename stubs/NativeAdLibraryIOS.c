@@ -5,12 +5,6 @@
 
 static int adEnabled = 1;
 
-static void printCall(const char *call)
-{
-    printf("%s\n", call);
-    fflush(stdout);
-}
-
 void _em_LeadboltAd_Init(const char *secIdBanner, const char *secIdInterstitial, const char *secIdOverlay, const char *secIdAppWall, const char *secIdInAppAlert, const char *secIdRichMedia, const char *secIdFloating, const char *secIdReengagement)
 {
     printf("_em_LeadboltAd_Init(\"%s\", \"%s\", \"%s\", \"%s\", \"%s\", \"%s\", \"%s\", \"%s\")\n", secIdBanner, secIdInterstitial, secIdOverlay, secIdAppWall, secIdInAppAlert, secIdRichMedia, secIdFloating, secIdReengagement);
@@ -37,28 +31,33 @@ void _em_LeadboltAd_ShowAd(int adType)
 
 void _em_LeadboltAd_DisableAd(void)
 {
-    printCall("_em_LeadboltAd_DisableAd()");
+    printf("_em_LeadboltAd_DisableAd()\n");
+    fflush(stdout);
     adEnabled = 0;
 }
 
 void _em_LeadboltAd_EnableAd(void)
 {
-    printCall("_em_LeadboltAd_EnableAd()");
+    printf("_em_LeadboltAd_EnableAd()\n");
+    fflush(stdout);
     adEnabled = 1;
 }
 
 int _em_LeadboltAd_IsAdEnabled(void)
 {
-    printCall("_em_LeadboltAd_IsAdEnabled()");
+    printf("_em_LeadboltAd_IsAdEnabled()\n");
+    fflush(stdout);
     return adEnabled;
 }
 
 void _em_LeadboltAd_onFocusGot(void)
 {
-    printCall("_em_LeadboltAd_onFocusGot()");
+    printf("_em_LeadboltAd_onFocusGot()\n");
+    fflush(stdout);
 }
 
 void _em_LeadboltAd_onFocusLost(void)
 {
-    printCall("_em_LeadboltAd_onFocusLost()");
+    printf("_em_LeadboltAd_onFocusLost()\n");
+    fflush(stdout);
 }
